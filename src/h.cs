@@ -494,8 +494,10 @@ namespace ecraninternet
         {
             int x1 = tabs.TabPages.IndexOf(tp1);
             int x2 = tabs.TabPages.IndexOf(tp2);
-            tabs.TabPages[x1] = tp2;
-            tabs.TabPages[x2] = tp1;
+            tabs.TabPages.Remove(tp1);
+            tabs.TabPages.Insert(x2, tp1);
+            tabs.TabPages.Remove(tp2);
+            tabs.TabPages.Insert(x1, tp2);
         }
         private void InitializeComponent()
         {
