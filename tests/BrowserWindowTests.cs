@@ -51,8 +51,9 @@ namespace ecraninternet.Tests
         // A click takes the focus, then presses the mouse button.
         void Press(string control)
         {
-            Get<Control>(control).Select();
-            Raise(Get<Control>(control), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Control c = Get<Control>(control);
+            c.Select();
+            Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
         static void Raise(Control control, string method, EventArgs e)
@@ -315,10 +316,11 @@ namespace ecraninternet.Tests
         static int[] Launchers()
         {
             var found = new List<int>();
+            int self = Process.GetCurrentProcess().Id;
             foreach (string p in Directory.GetDirectories("/proc"))
             {
                 int id;
-                if (int.TryParse(Path.GetFileName(p), out id) && id != Process.GetCurrentProcess().Id)
+                if (int.TryParse(Path.GetFileName(p), out id) && id != self)
                 {
                     try
                     {
