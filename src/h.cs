@@ -826,6 +826,7 @@ namespace ecraninternet
             public struct MARGINS
             {
                 public int Left;
+                public int Right;
                 public int Top;
                 public int Bottom;
             }
@@ -851,7 +852,10 @@ namespace ecraninternet
         }
         public struct MARGINS
         {
+            public int LeftMargin;
+            public int RightMargin;
             public int TopMargin;
+            public int BottomMargin;
         }
     }
 }
