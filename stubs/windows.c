@@ -1,7 +1,7 @@
 /* Stand-in for Windows' own window manager calls (dwmapi.dll, UxTheme.dll, user32.dll), which Linux
-   does not have. It is not the real thing: it exports only the functions that src/h.cs imports and
-   does nothing but answer as Windows answers a call that went well. The build makes libdwmapi.so,
-   libUxTheme.so and libuser32.so of it, where Mono looks for those three DLLs. */
+   does not have. It is not the real thing: it exports only the functions that src/BrowserWindow.cs
+   imports and does nothing but answer as Windows answers a call that went well. The build makes
+   libdwmapi.so, libUxTheme.so and libuser32.so of it, where Mono looks for those three DLLs. */
 
 /* dwmapi.dll: S_OK */
 int DwmExtendFrameIntoClientArea(void *hWnd, void *margins)
