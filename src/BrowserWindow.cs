@@ -25,8 +25,8 @@ namespace ecraninternet
         private Button menuButton;
         private ContextMenuStrip actionsMenu;
         private ToolStripMenuItem updateTabsItem;
-        private ToolStripMenuItem Aero;
-        private ToolStripMenuItem tab;
+        private ToolStripMenuItem aeroItem;
+        private ToolStripMenuItem newTabItem;
         private Button openButton;
         private OpenFileDialog openDialog;
         private Button rotateButton;
@@ -111,7 +111,7 @@ namespace ecraninternet
             updateTabsItem.PerformClick();
             contentPanel.Show();
             menuButton.BackgroundImage.RotateFlip(RotateFlipType.Rotate90FlipNone); 
-            Aero.PerformClick();
+            aeroItem.PerformClick();
             this.WindowState = FormWindowState.Maximized;
             CurrentPicture.Select();
         }
@@ -135,7 +135,7 @@ namespace ecraninternet
         }
         private void NewTabButton_MouseDown(object s, MouseEventArgs e)
         {
-            tab.PerformClick();
+            newTabItem.PerformClick();
         }
         private void CloseTabButton_MouseDown(object s, MouseEventArgs e)
         {
@@ -274,7 +274,7 @@ namespace ecraninternet
         {
             if (keyData == (Keys.T | Keys.Control))
             {
-                tab.PerformClick();
+                newTabItem.PerformClick();
                 return true;
             }
             if (keyData == (Keys.N | Keys.Control))
@@ -289,7 +289,7 @@ namespace ecraninternet
             if (keyData == (Keys.Escape))
             {
                 this.FormBorderStyle = FormBorderStyle.Sizable;
-                Aero.PerformClick();
+                aeroItem.PerformClick();
                 this.TopMost = false;
             }
             return base.ProcessCmdKey(ref m, keyData);
@@ -299,7 +299,7 @@ namespace ecraninternet
             if (FormBorderStyle == FormBorderStyle.None)
             {
                 this.FormBorderStyle = FormBorderStyle.Sizable;
-                Aero.PerformClick();
+                aeroItem.PerformClick();
                 this.TopMost = false;
             }
             else
@@ -519,8 +519,8 @@ namespace ecraninternet
             this.menuButton = new Button();
             this.contentPanel = new Panel();
             this.actionsMenu = new ContextMenuStrip(this.components);
-            this.Aero = new ToolStripMenuItem();
-            this.tab = new ToolStripMenuItem();
+            this.aeroItem = new ToolStripMenuItem();
+            this.newTabItem = new ToolStripMenuItem();
             this.updateTabsItem = new ToolStripMenuItem();
             this.openDialog = new OpenFileDialog();
             this.colorDialog = new ColorDialog();
@@ -765,23 +765,23 @@ namespace ecraninternet
             // 
             this.actionsMenu.DropShadowEnabled = false;
             this.actionsMenu.Items.AddRange(new ToolStripItem[] {
-                this.Aero,
-                this.tab,
+                this.aeroItem,
+                this.newTabItem,
                 this.updateTabsItem});
             this.actionsMenu.Name = "actionsMenu";
             this.actionsMenu.Size = new Size(68, 70);
             // 
-            // Aero
+            // aeroItem
             // 
-            this.Aero.Name = "Aero";
-            this.Aero.Size = new Size(67, 22);
-            this.Aero.Click += new EventHandler(this.Aero_Click);
+            this.aeroItem.Name = "aeroItem";
+            this.aeroItem.Size = new Size(67, 22);
+            this.aeroItem.Click += new EventHandler(this.Aero_Click);
             // 
-            // tab
+            // newTabItem
             // 
-            this.tab.Name = "tab";
-            this.tab.Size = new Size(67, 22);
-            this.tab.Click += new EventHandler(this.NewTab_Click);
+            this.newTabItem.Name = "newTabItem";
+            this.newTabItem.Size = new Size(67, 22);
+            this.newTabItem.Click += new EventHandler(this.NewTab_Click);
             // 
             // updateTabsItem
             // 
