@@ -606,7 +606,7 @@ namespace ecraninternet
             // newTabButton
             // 
             this.newTabButton.BackColor = Color.White;
-            this.newTabButton.BackgroundImage = global::ecraninternet.Properties.Resources.p;
+            this.newTabButton.BackgroundImage = global::ecraninternet.Properties.Resources.newTab;
             this.newTabButton.BackgroundImageLayout = ImageLayout.Zoom;
             this.newTabButton.Dock = DockStyle.Left;
             this.newTabButton.FlatAppearance.BorderSize = 0;
@@ -622,7 +622,7 @@ namespace ecraninternet
             // closeTabButton
             // 
             this.closeTabButton.BackColor = Color.White;
-            this.closeTabButton.BackgroundImage = global::ecraninternet.Properties.Resources.m;
+            this.closeTabButton.BackgroundImage = global::ecraninternet.Properties.Resources.closeTab;
             this.closeTabButton.BackgroundImageLayout = ImageLayout.Zoom;
             this.closeTabButton.Dock = DockStyle.Left;
             this.closeTabButton.FlatAppearance.BorderSize = 0;
@@ -639,7 +639,7 @@ namespace ecraninternet
             // rotateButton
             // 
             this.rotateButton.BackColor = Color.White;
-            this.rotateButton.BackgroundImage = global::ecraninternet.Properties.Resources.r;
+            this.rotateButton.BackgroundImage = global::ecraninternet.Properties.Resources.rotate;
             this.rotateButton.BackgroundImageLayout = ImageLayout.Zoom;
             this.rotateButton.Dock = DockStyle.Left;
             this.rotateButton.FlatAppearance.BorderSize = 0;
@@ -735,7 +735,7 @@ namespace ecraninternet
             // menuButton
             // 
             this.menuButton.BackColor = Color.White;
-            this.menuButton.BackgroundImage = global::ecraninternet.Properties.Resources.f;
+            this.menuButton.BackgroundImage = global::ecraninternet.Properties.Resources.menu;
             this.menuButton.BackgroundImageLayout = ImageLayout.Zoom;
             this.menuButton.Dock = DockStyle.Right;
             this.menuButton.FlatAppearance.BorderSize = 0;

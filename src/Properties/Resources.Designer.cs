@@ -16,24 +16,24 @@ namespace ecraninternet.Properties
             }
         }
 
-        internal static global::System.Drawing.Bitmap p
+        internal static global::System.Drawing.Bitmap newTab
         {
-            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("p"))); }
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("newTab"))); }
         }
 
-        internal static global::System.Drawing.Bitmap m
+        internal static global::System.Drawing.Bitmap closeTab
         {
-            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("m"))); }
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("closeTab"))); }
         }
 
-        internal static global::System.Drawing.Bitmap r
+        internal static global::System.Drawing.Bitmap rotate
         {
-            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("r"))); }
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("rotate"))); }
         }
 
-        internal static global::System.Drawing.Bitmap f
+        internal static global::System.Drawing.Bitmap menu
         {
-            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("f"))); }
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("menu"))); }
         }
     }
 }
