@@ -209,8 +209,7 @@ namespace ecraninternet
             contentPanel.BackColor = c;
             MARGINS m = new MARGINS();
             m.TopMargin = 5760; 
-            IntPtr h = this.Handle;
-            DwmExtendFrameIntoClientArea(h, ref m);
+            DwmExtendFrameIntoClientArea(Handle, ref m);
            
         }
         private void ToolbarPanel_MouseDown(object s, MouseEventArgs e)
