@@ -446,7 +446,7 @@ namespace ecraninternet
             }
             Rectangle r = new Rectangle(DragStartPosition, Size.Empty);
             r.Inflate(SystemInformation.DragSize);
-            TabPage p = Hover();
+            TabPage p = HoveredTab();
             if (p != null && !r.Contains(e.X, e.Y))
             {
                tabs.DoDragDrop(p, DragDropEffects.All);
@@ -455,7 +455,7 @@ namespace ecraninternet
         }
         private void Tabs_DragOver(object s, DragEventArgs e)
         {
-            TabPage hovered = Hover();
+            TabPage hovered = HoveredTab();
             if (hovered == null)
             {
                 e.Effect = DragDropEffects.None;
@@ -478,7 +478,7 @@ namespace ecraninternet
                 }
             }
         }
-        private TabPage Hover()
+        private TabPage HoveredTab()
         {
             for (int i = 0; i <= tabs.TabCount - 1; i++)
             {
