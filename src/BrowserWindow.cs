@@ -162,8 +162,6 @@ namespace ecraninternet
             CurrentTab.Controls.Add(p);
             tabNumber++;
             colorButton.BackColor = Color.White;
-            zoomButton.Visible = true;
-            stretchButton.Visible = true;
             zoomButton.Visible = false;
             stretchButton.Visible = true;
             closeTabButton.Show();
@@ -400,35 +398,23 @@ namespace ecraninternet
                 colorButton.BackColor = CurrentPicture.BackColor;
                 if (CurrentPicture.SizeMode == PictureBoxSizeMode.Normal)
                 {
-                    zoomButton.Visible = false;
-                    stretchButton.Visible = true;
                     zoomButton.Visible = true;
                     stretchButton.Visible = true;
-                    CurrentPicture.SizeMode = PictureBoxSizeMode.Normal;
                 }
                 if (CurrentPicture.SizeMode == PictureBoxSizeMode.CenterImage)
                 {
                     zoomButton.Visible = true;
-                    stretchButton.Visible = false;
-                    zoomButton.Visible = true;
                     stretchButton.Visible = true;
-                    CurrentPicture.SizeMode = PictureBoxSizeMode.CenterImage;
                 }
                 if (CurrentPicture.SizeMode == PictureBoxSizeMode.Zoom)
                 {
-                    zoomButton.Visible = true;
-                    stretchButton.Visible = true;
                     zoomButton.Visible = false;
                     stretchButton.Visible = true;
-                    CurrentPicture.SizeMode = PictureBoxSizeMode.Zoom;
                 }
                 if (CurrentPicture.SizeMode == PictureBoxSizeMode.StretchImage)
                 {
                     zoomButton.Visible = true;
-                    stretchButton.Visible = true;
-                    zoomButton.Visible = true;
                     stretchButton.Visible = false;
-                    CurrentPicture.SizeMode = PictureBoxSizeMode.StretchImage;
                 }
                 CurrentPicture.Select();
             }
